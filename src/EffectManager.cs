@@ -48,6 +48,7 @@ public class EffectManager : MonoBehaviour
 		}
 		if(timeout>0)
 		{
+			StartCoroutine(autodelete(g, timeout));
 		}
 
 

@@ -32,4 +32,23 @@ public partial class st_missionTable
         // An unknown id throws KeyNotFoundException.
         return VALUE[id];
     }
+
+    public static st_mission getst_missionByID(int id)
+    {
+        if (!st_missionTable.I.VALUE.ContainsKey(id))
+        {
+            return null;
+        }
+        return st_missionTable.I.VALUE[id];
+    }
+
+    void load()
+    {
+        st_tableLoader.load(VALUE, "st_mission");
+    }
+}
+
+public class st_mission
+{
+    public int id;
 }

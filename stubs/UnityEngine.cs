@@ -149,7 +149,8 @@ namespace UnityEngine
 	// A layer's number is its line in Layers.txt.
 	public static class LayerMask
 	{
-		public static int NameToLayer(string layerName) => Array.IndexOf(File.ReadAllLines(AppContext.BaseDirectory + "Layers.txt"), layerName);
+		static string[] layers = File.ReadAllLines(AppContext.BaseDirectory + "Layers.txt");
+		public static int NameToLayer(string layerName) => Array.IndexOf(layers, layerName);
 	}
 
 	public class AudioClip : Object

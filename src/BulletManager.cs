@@ -27,7 +27,7 @@ public class BulletManager : MonoBehaviour
 	/// Player shot: it starts at the player's position and facing, and only the direction of v is
 	/// kept.
 	/// </summary>
-	public void AddBulletMe(Vector3 v, GunType guntype , Enemy nemey  = null)
+	public void AddBulletMe(Vector3 v, GunType guntype , Enemy enemy  = null)
 	{
 		st_bullet bulleta = st_bulletTable.getst_bulletByID((int)guntype);
 
@@ -55,7 +55,7 @@ public class BulletManager : MonoBehaviour
 
 		v.Normalize();
 		bulletscr.Init((int)guntype,v);
-		bulletscr.CURRENT_ENEMY = nemey;
+		bulletscr.CURRENT_ENEMY = enemy;
 
 		switch (MEControl.I.GUNTYPE)
 		{
@@ -119,11 +119,11 @@ public class BulletManager : MonoBehaviour
 
 
 
-	public static Vector3 Xoay2D(Vector3 v_input, Vector3 eulear)
+	public static Vector3 Xoay2D(Vector3 v_input, Vector3 euler)
 	{
 		// Converts degrees to radians and rotates in the XY plane, dropping z, so z = 90 turns
 		// (1,0) into (0,1).
-		float gocxoay = eulear.z/57.2958F;
+		float gocxoay = euler.z/57.2958F;
 
 		return new Vector3(v_input.x*Mathf.Cos(gocxoay) - v_input.y * Mathf.Sin(gocxoay),v_input.x*Mathf.Sin(gocxoay) + v_input.y*Mathf.Cos(gocxoay));
 

@@ -32,8 +32,7 @@ public class BulletManager : MonoBehaviour
 		st_bullet bulleta = st_bulletTable.getst_bulletByID((int)guntype);
 
 		GameSoundEffect.I.PlayEffect(bulleta.fx_start);
-		GameObject g = null;
-		g = (Instantiate(Resources.Load("Bullet/" + bulleta.prefap)) as GameObject);
+		GameObject g = Instantiate(Resources.Load("Bullet/" + bulleta.prefap)) as GameObject;
 		g.transform.parent = this.transform;
 		g.transform.position = MEControl.I.transform.position;
 		g.tag = "Bullet0";
@@ -84,8 +83,7 @@ public class BulletManager : MonoBehaviour
 			enemy.ST_BULLET = st_bulletTable.getst_bulletByID(enemy.ST_ENEMY.bullet);
 		}
 
-		GameObject g = null;
-		g = (Instantiate(Resources.Load("Bullet/" + enemy.ST_BULLET.prefap)) as GameObject);
+		GameObject g = Instantiate(Resources.Load("Bullet/" + enemy.ST_BULLET.prefap)) as GameObject;
 
 		g.transform.parent = this.transform;
 
